@@ -437,6 +437,8 @@ namespace WinNotepad
 
         private void txtBody_TextChanged(object sender, EventArgs e)
         {
+            modified = true;
+            UpdateTitle();
         }
 
         private void txtBody_KeyDown(object sender, KeyEventArgs e)
