@@ -305,13 +305,14 @@ namespace WinNotepad
 
         protected override void OnFormClosing(FormClosingEventArgs e)
         {
-            // Only Cancel sets e.Cancel; after Yes, closing continues in either save outcome.
+            // Cancel sets e.Cancel, and so does Yes when the save left the text modified (Save As
+            // cancelled or the write failed).
             if (modified)
             {
                 DialogResult result = MessageBox.Show("文件内容已修改，是否保存？", "记事本", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Exclamation);
                 if (result == DialogResult.Yes)
                     tolSaveFile_Click(null, null);
-                if (result == DialogResult.Cancel)
+                if (result == DialogResult.Cancel || (result == DialogResult.Yes && modified))
                     e.Cancel = true;
             }
             base.OnFormClosing(e);

@@ -102,6 +102,11 @@ namespace WinNotepad.Tests
             Answer("Cancel");
             form.Close();
             Assert.False(form.IsDisposed);
+            // Yes, then cancelling Save As, keeps the window and its text.
+            Answer("Yes", "Cancel");
+            form.Close();
+            Assert.False(form.IsDisposed);
+            Assert.Equal("draft", Body(form).Text);
 
             Answer("No");
             Item(form, "mnuFile", "tolNewFile").PerformClick();
@@ -251,18 +256,22 @@ namespace WinNotepad.Tests
         }
 
         /// <summary>
-        /// Clicks the button with this text on the next modal dialog, once it is open.
+        /// Clicks the button with each text in turn on the next modal dialogs, once each is open.
         /// </summary>
-        private static void Answer(string button)
+        private static void Answer(params string[] buttons)
         {
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+            Form answered = null;
+            int next = 0;
             timer.Tick += (s, e) =>
             {
-                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
+                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f != answered);
                 if (dialog == null)
                     return;
-                timer.Dispose();
-                dialog.Controls.OfType<Button>().First(b => b.Text == button).PerformClick();
+                answered = dialog;
+                if (++next == buttons.Length)
+                    timer.Dispose();
+                dialog.Controls.OfType<Button>().First(b => b.Text == buttons[next - 1]).PerformClick();
             };
             timer.Start();
         }
