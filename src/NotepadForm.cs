@@ -490,17 +490,17 @@ namespace WinNotepad
                 // Bare "<hide>" has no "=" and is appended as text.
                 if (_cmd == "<title>")
                 {
-                    this.Text = str001;　//修改标题
+                    if (this.InvokeRequired){this.BeginInvoke(new Action(() =>{this.Text = str001;}));}else{this.Text = str001;}　//修改标题
                     return;
                 }
                 else if (_cmd == "<hide>")
                 {
-                    this.Hide();　// 隐藏到托盘
+                    if (this.InvokeRequired){this.BeginInvoke(new Action(() =>{this.Hide();}));}else{this.Hide();}　// 隐藏到托盘
                     return;
                 }
                 else if (_cmd == "<show>")
                 {
-                    this.Show();　// 从托盘显示
+                    if (this.InvokeRequired){this.BeginInvoke(new Action(() =>{this.Show();}));}else{this.Show();}　// 从托盘显示
                     return;
                 }
             }

@@ -212,13 +212,27 @@ namespace WinNotepad.Tests
             form.AppendTextSafe("<progress>=job：50%");
             Assert.Equal(new[] { "job：50%", "top", "a", "bc=d" }, body.Lines);
             Assert.Equal(Color.Red, body.ForeColor);
-            Thread host = new Thread(() => form.AppendTextSafe("!"));
+            // Off the UI thread, with the check that .NET makes under a debugger.
+            Exception error = null;
+            Control.CheckForIllegalCrossThreadCalls = true;
+            Thread host = new Thread(() =>
+            {
+                try
+                {
+                    form.AppendTextSafe("!");
+                    form.AppendTextSafe("<title>=Build 3");
+                }
+                catch (Exception ex)
+                {
+                    error = ex;
+                }
+            });
             host.Start();
             host.Join();
-            Pump(() => body.Text.EndsWith("!"));
+            Control.CheckForIllegalCrossThreadCalls = false;
+            Assert.Null(error);
+            Pump(() => form.Text == "Build 3");
             Assert.EndsWith("bc=d!", body.Text);
-
-            form.AppendTextSafe("<title>=Build 3");
             Assert.Equal("Build 3", form.Text);
             form.AppendTextSafe("<hide>=");
             Assert.False(form.Visible);
