@@ -284,10 +284,10 @@ namespace WinNotepad
         {
             try
             {
-                // Always writes UTF-8 without a BOM, whatever encoding the file was read with.
-                // Path and modified change only on success, which ConfirmDiscard reads through
-                // !modified.
-                File.WriteAllText(path, txtBody.Text, new UTF8Encoding(false));
+                // Always writes UTF-8 with a BOM, whatever encoding the file was read with, so that
+                // DetectEncoding reads it back as UTF-8. Path and modified change only on success,
+                // which ConfirmDiscard and OnFormClosing read through modified.
+                File.WriteAllText(path, txtBody.Text, new UTF8Encoding(true));
                 filePath = path;
                 modified = false;
                 UpdateTitle();

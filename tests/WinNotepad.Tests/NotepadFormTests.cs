@@ -74,7 +74,7 @@ namespace WinNotepad.Tests
                 Assert.Equal("*_b.log", form.Text);
                 Item(form, "mnuFile", "tolSaveFile").PerformClick();
                 Assert.Equal("_b.log", form.Text);
-                Assert.Equal(Encoding.UTF8.GetBytes("日志 b!"), File.ReadAllBytes(files[0]));
+                Assert.Equal(Encoding.UTF8.GetPreamble().Concat(Encoding.UTF8.GetBytes("日志 b!")), File.ReadAllBytes(files[0]));
 
                 Item(form, "mnuFile", "tolNewFile").PerformClick();
                 Assert.Equal("", Body(form).Text);
