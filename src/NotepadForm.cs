@@ -472,9 +472,9 @@ namespace WinNotepad
             else{txtBody.Text = text;modified = false;}
         }
 
-        public void AppendTextSafe(string str001)
+        public void AppendTextSafe(string message)
         {
-            if (string.IsNullOrEmpty(str001)) return;
+            if (string.IsNullOrEmpty(message)) return;
             if (this.IsDisposed) return ;　// 防止窗口关闭后异步调用导致崩溃
 
             var _cmd = "";
@@ -482,15 +482,15 @@ namespace WinNotepad
             // before the first "=" and the payload is the rest. Example: "<title>=Build 3" sets
             // the title to "Build 3"; "<a>=b=c" gives command "<a>" and payload "b=c". An unknown
             // command is stripped and its payload appended as plain text.
-            if (str001.StartsWith("<") && str001.IndexOf("=") != -1)
+            if (message.StartsWith("<") && message.IndexOf("=") != -1)
             {
-                _cmd = str001.Remove(str001.IndexOf("="));
-                str001 = str001.Substring(_cmd.Length + 1);
+                _cmd = message.Remove(message.IndexOf("="));
+                message = message.Substring(_cmd.Length + 1);
                 // Title, hide and show return before the empty-payload check, so "<hide>=" works.
                 // Bare "<hide>" has no "=" and is appended as text.
                 if (_cmd == "<title>")
                 {
-                    if (this.InvokeRequired){this.BeginInvoke(new Action(() =>{this.Text = str001;}));}else{this.Text = str001;}　//修改标题
+                    if (this.InvokeRequired){this.BeginInvoke(new Action(() =>{this.Text = message;}));}else{this.Text = message;}　//修改标题
                     return;
                 }
                 else if (_cmd == "<hide>")
@@ -506,13 +506,13 @@ namespace WinNotepad
             }
 
             // A command with an empty payload, such as "<up>=", adds nothing.
-            if (str001.Length > 0)
+            if (message.Length > 0)
             {
                 if (this.InvokeRequired)
                 {
-                    this.BeginInvoke(new Action(() =>{AddText(str001, _cmd);}));
+                    this.BeginInvoke(new Action(() =>{AddText(message, _cmd);}));
                 }
-                else{AddText(str001, _cmd);}
+                else{AddText(message, _cmd);}
             }
         }
         /// <summary>
