@@ -134,9 +134,7 @@ namespace WinNotepad
                 if (_width > 0 && _height > 0)
                 {
                     _width = Math.Max(_width, 40);
-                    _width = Math.Min(_width, _width);
                     _height = Math.Max(_height, 20);
-                    _height = Math.Min(_height, _height);
                     this.Size = new System.Drawing.Size(_width, _height);
                 }
                 // 加载置顶菜单选中状态
