@@ -244,7 +244,7 @@ namespace WinNotepad
                 byte[] buffer = new byte[4];
                 using (FileStream fs = new FileStream(path, FileMode.Open, FileAccess.Read))
                 {
-                    fs.Read(buffer, 0, 4);
+                    fs.Read(buffer, 0, buffer.Length);
                 }
 
                 if (buffer[0] == 0xEF && buffer[1] == 0xBB && buffer[2] == 0xBF)
