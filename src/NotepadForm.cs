@@ -146,7 +146,7 @@ namespace WinNotepad
                 if (!string.IsNullOrEmpty(Properties.Settings.Default.FontName)){
                     // FontStyle is stored as its int value and cast back. The color chosen in the
                     // font dialog is not stored.
-                    FontStyle _style = (FontStyle)Properties.Settings.Default.FontStyle;txtBody.Font = new Font(Properties.Settings.Default.FontName,Properties.Settings.Default.FontSize,_style);}
+                    txtBody.Font = new Font(Properties.Settings.Default.FontName,Properties.Settings.Default.FontSize,(FontStyle)Properties.Settings.Default.FontStyle);}
             }
             catch {}
        }
@@ -426,8 +426,7 @@ namespace WinNotepad
                     {
                         // The path is read back from the clicked item's Tag. LoadFile makes it the
                         // current file, so Save then writes to that log.
-                        string _logFilePath = (s as ToolStripMenuItem).Tag as string;
-                        this.LoadFile(_logFilePath);
+                        this.LoadFile((s as ToolStripMenuItem).Tag as string);
                     };
                     toolLogs.DropDownItems.Add(_item);
                 }
